@@ -127,7 +127,7 @@ namespace UnityEngine {
 		/// </summary>
 		private static bool Cast(Vector3 origin, Vector3 direction, float maxT, out RaycastHit hitInfo) {
 			hitInfo = new RaycastHit();
-			float nearest = 0;
+			float nearest = float.PositiveInfinity;
 			foreach(GameObject o in Engine.Objects.Where(o => o.active)) {
 				Collider box = o.collider;
 				if(box == null || box.Contains(origin)) {
@@ -147,7 +147,7 @@ namespace UnityEngine {
 					enter = Math.Max(enter, Math.Min(t1, t2));
 					leave = Math.Min(leave, Math.Max(t1, t2));
 				}
-				if(enter <= leave && (hitInfo.collider == null ? enter <= maxT : enter < nearest)) {
+				if(enter <= leave && enter <= maxT && enter < nearest) {
 					nearest = enter;
 					hitInfo.collider = box;
 				}
