@@ -137,8 +137,8 @@ public class dart1 : MonoBehaviour {
 			
 		}
 	
-		// Runs every frame while a dart is in flight and stops once a hit is found, so each dart
-		// is scored once.
+		// Runs every frame while a dart is in flight and stops once a hit is found or nothing lies
+		// ahead, so each dart is scored once.
 		if(thrown == true) {
 
 			// The probe starts 0.19 below the dart's pivot on world Y, not along the dart's axis.
@@ -472,6 +472,12 @@ public class dart1 : MonoBehaviour {
 					
 					print("You hit triple 20");
 				}
+			} else if(!Physics.Raycast(dartstart, -throws[counter].transform.up, out dartHitInfo)) {
+
+				// Nothing lies anywhere ahead, so the dart has missed: its flight ends unscored and
+				// the next dart can be readied.
+				thrown = false;
+				counter += 1;
 			}
 		}
 	}

@@ -17,6 +17,7 @@ public class playeridlewalking1 : MonoBehaviour {
 	void Start () {
 	
 		Home = transform.position;
+		Home.y = 0;
 		Homerot = transform.rotation;
 		navi = GetComponent<NavMeshAgent>();
 		animator = GetComponent<Animator>();
@@ -36,6 +37,7 @@ public class playeridlewalking1 : MonoBehaviour {
 		// its start heading.
 		if(Vector3.Distance(Home, transform.position) >= 2.0f){
 			
+			navi.Resume();
 			navi.SetDestination(Home);
 			animator.SetFloat("Speed", 0.2f);
 		}

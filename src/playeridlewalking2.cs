@@ -19,9 +19,8 @@ public class playeridlewalking2 : MonoBehaviour {
 	void Awake () {
 
 		Home = transform.position;
-		// Builds the home rotation by zeroing the quaternion's y component directly, keeping x, z
-		// and w.
-		Homerot = new Quaternion(transform.rotation.x,0, transform.rotation.z, transform.rotation.w);
+		Home.y = 0;
+		Homerot = transform.rotation;
 		navi = GetComponent<NavMeshAgent>();
 		animator = GetComponent<Animator>();
 		// Home is recorded before this move, so the character walks from the sparkles back to
@@ -53,10 +52,10 @@ public class playeridlewalking2 : MonoBehaviour {
 		
 		startQuat = transform.rotation;
 		
-		// Distances are taken after Y is forced to 0, so a home point above ground level adds its
-		// height to every measure.
+		// Distances are taken after Y is forced to 0, against a home point also at ground level.
 		if(Vector3.Distance(Home, transform.position) >= 2.0f){
 			
+			navi.Resume();
 			navi.SetDestination(Home);
 			animator.SetFloat("Speed", 0.2f);
 		}

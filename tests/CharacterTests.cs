@@ -11,6 +11,12 @@ public class CharacterTests {
 		return Vector3.Distance(new Vector3(0, 0, 0), scene.character.transform.position);
 	}
 
+	private static void PushAndRest(CharacterScene scene, float x, float z) {
+		scene.character.transform.position = new Vector3(x, 0, z);
+		while(scene.Frame(TextWriter.Null)) {
+		}
+	}
+
 	private static void AssertRestsAtHome(CharacterScene scene) {
 		Assert.InRange(DistanceFromHome(scene), 1.8f, 2f);
 		Assert.Equal(0, scene.Heading);
@@ -34,6 +40,8 @@ public class CharacterTests {
 			heading = scene.Heading;
 		}
 		Assert.True(walked && turned);
+		AssertRestsAtHome(scene);
+		PushAndRest(scene, 6, 4);
 		AssertRestsAtHome(scene);
 	}
 
@@ -63,6 +71,16 @@ public class CharacterTests {
 		Assert.Contains("sparkles hidden", screen.ToString());
 		Assert.False(scene.sparkles.active);
 		AssertRestsAtHome(scene);
+		PushAndRest(scene, 8, 6);
+		AssertRestsAtHome(scene);
+	}
+
+	[Fact]
+	public void SecondTurnsBackToTheHeadingItWasPlacedWith() {
+		CharacterScene scene = CharacterScene.Npc2(8, 6);
+		scene.character.transform.eulerAngles = new Vector3(0, 90, 0);
+		PushAndRest(scene, 0, 0);
+		Assert.InRange(scene.Heading, 88f, 92f);
 	}
 
 	[Theory]

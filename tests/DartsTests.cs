@@ -56,6 +56,13 @@ public class DartsTests {
 	}
 
 	[Fact]
+	public void AMissedDartLetsTheNextBeThrown() {
+		Play("right", "aim 30 1", "left", "release", "right", "aim 20 2", "left");
+		Assert.Equal(2, scene.Thrown);
+		Assert.EndsWith("You hit triple 20" + Environment.NewLine, output.ToString());
+	}
+
+	[Fact]
 	public void AFourthDartIsNeverReadied() {
 		for(int dart = 1; dart <= 3; dart++) {
 			Play("right", "aim " + dart + " 1", "left", "release");

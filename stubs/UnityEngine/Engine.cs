@@ -45,7 +45,7 @@ namespace UnityEngine {
 					transform.position = new Vector3(p.x + body.velocity.x * FrameTime, p.y + body.velocity.y * FrameTime, p.z + body.velocity.z * FrameTime);
 				}
 				NavMeshAgent agent = o.GetComponent<NavMeshAgent>();
-				if(agent != null && agent.walking) {
+				if(agent != null && agent.walking && !agent.stopped) {
 					Vector3 p = transform.position;
 					float dx = agent.destination.x - p.x, dy = agent.destination.y - p.y, dz = agent.destination.z - p.z;
 					float distance = Vector3.Distance(p, agent.destination);

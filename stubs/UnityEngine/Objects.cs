@@ -159,14 +159,22 @@ namespace UnityEngine {
 		public float speed = 3.5f;
 		internal Vector3 destination;
 		internal bool walking;
+		internal bool stopped;
 
 		public void SetDestination(Vector3 target) {
 			destination = target;
 			walking = true;
 		}
 
+		/// <summary>
+		/// Holds the agent still until Resume; a new destination does not move it.
+		/// </summary>
 		public void Stop() {
-			walking = false;
+			stopped = true;
+		}
+
+		public void Resume() {
+			stopped = false;
 		}
 	}
 
