@@ -79,7 +79,8 @@ public class CharacterTests {
 	public void SecondTurnsBackToTheHeadingItWasPlacedWith() {
 		CharacterScene scene = CharacterScene.Npc2(8, 6);
 		scene.character.transform.eulerAngles = new Vector3(0, 90, 0);
-		PushAndRest(scene, 0, 0);
+		while(scene.Frame(TextWriter.Null)) {
+		}
 		Assert.InRange(scene.Heading, 88f, 92f);
 	}
 
