@@ -78,10 +78,10 @@ public class playeridlewalking1 : MonoBehaviour {
 	/// Sets the Turn parameter from the heading change of this frame: 0 within 1 degree, -1 when Y
 	/// decreased, 1 when it increased; returns whether a turn is playing.
 	/// </summary>
-	private bool turnAnim(Quaternion startQuat2, Quaternion endQuat2) {
+	private bool turnAnim(Quaternion startRotation, Quaternion endRotation) {
 
-		Vector3 curr = startQuat2.eulerAngles;
-		Vector3 endrot = endQuat2.eulerAngles;
+		Vector3 curr = startRotation.eulerAngles;
+		Vector3 endrot = endRotation.eulerAngles;
 
 		bool turnIt = true;
 

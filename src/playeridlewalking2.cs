@@ -95,10 +95,10 @@ public class playeridlewalking2 : MonoBehaviour {
 	/// Sets Turn to -1, 0 or 1 from the sign of this frame's heading change, with a 1 degree dead
 	/// band around zero.
 	/// </summary>
-	private bool turnAnim(Quaternion startQuat2, Quaternion endQuat2) {
+	private bool turnAnim(Quaternion startRotation, Quaternion endRotation) {
 		
-		Vector3 curr = startQuat2.eulerAngles;
-		Vector3 endrot = endQuat2.eulerAngles;
+		Vector3 curr = startRotation.eulerAngles;
+		Vector3 endrot = endRotation.eulerAngles;
 		
 		bool turnIt = true;
 		
